@@ -62,7 +62,7 @@ namespace WelveZo.Pages
             builder.OpenElement(14, "div");
             builder.AddAttribute(15, "class", "draganddrop-item");
             builder.AddAttribute(16, "draggable", "true");
-            builder.AddAttribute(17, "data-value", (object)curDNDItem);
+            builder.AddAttribute(17, "data-value", curDNDItem);
             builder.AddAttribute(18, "ondragstart", EventCallback.Factory.Create<DragEventArgs>(this,
               (DragEventArgs e) => HandleDragStart(e, curDNDItem)));
             builder.AddAttribute(19, "ondragend", EventCallback.Factory.Create<DragEventArgs>(this,

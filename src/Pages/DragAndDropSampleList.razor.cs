@@ -83,7 +83,7 @@ namespace WelveZo.Pages
             builder.AddAttribute(25, "draggable", "true");
             // The item object itself is passed as the attribute value, so the rendered value is
             // whatever its ToString gives.
-            builder.AddAttribute(26, "data-value", (object)curDNDItem);
+            builder.AddAttribute(26, "data-value", curDNDItem);
             builder.AddAttribute(27, "ondragstart", EventCallback.Factory.Create<DragEventArgs>(this,
               (DragEventArgs e) => HandleDragStart(e, curDNDItem)));
             builder.AddAttribute(28, "ondragend", EventCallback.Factory.Create<DragEventArgs>(this,
